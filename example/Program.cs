@@ -11,7 +11,7 @@ WardenObjectiveManager.Objectives[LG_LayerType.MainLayer] = new WardenObjectiveD
 EnvironmentStateManager.OnFactoryBuildDone();
 Console.WriteLine($"built: light {EnvironmentStateManager.ExpeditionLightOn}");
 
-var activator = new LG_HSUActivator_Core { m_publicName = "HSU_1" };
+var activator = new LG_HSUActivator_Core { m_publicName = "ADB_1" };
 activator.Setup();
 Console.WriteLine($"activator: {activator.m_publicName}, hidden {activator.m_showItemComingOut}, align y {activator.m_itemComingOutAlign.localPosition.y}");
 activator.OnStateChange(new pHSUActivatorState { status = eHSUActivatorStatus.Exit_Done });

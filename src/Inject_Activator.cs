@@ -30,7 +30,7 @@ namespace Interference
                 // - If the quantity is <0 or ≥2, then an unnamed item is spawned and we get the "In the name of science" delivery room.
                 //
                 // So don't use quantity = 0 or 1 in the WardenObjective name.
-                __instance.m_publicName = "QTD" + __instance.m_publicName[3..];
+                __instance.m_publicName = "HSU" + __instance.m_publicName[3..];
 
                 // Conveniently put it out of site underground.
                 __instance.m_showItemComingOut = true; // This is to make it hidden at the start.

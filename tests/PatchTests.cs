@@ -16,7 +16,7 @@ namespace Interference.Tests
             WardenObjectiveManager.Objectives[LG_LayerType.SecondaryLayer] = new WardenObjectiveDataBlock { name = "" };
             EnvironmentStateManager.ExpeditionLightOn = true;
             EnvironmentStateManager.OnFactoryBuildDone();
-            var activator = new LG_HSUActivator_Core { m_publicName = "HSU_12", SpawnNode = { LayerType = layer } };
+            var activator = new LG_HSUActivator_Core { m_publicName = "ADB_12", SpawnNode = { LayerType = layer } };
             activator.Setup();
             activator.OnStateChange(new pHSUActivatorState { status = done ? eHSUActivatorStatus.Exit_Done : default });
             var reactor = new LG_WardenObjective_Reactor { SpawnNode = { LayerType = layer } };
@@ -28,7 +28,7 @@ namespace Interference.Tests
         public void TeleporterActivatorIsSetUpHidden()
         {
             var activator = Play("[Activator_Teleporter]").Item1;
-            Assert.Equal("QTD_12", activator.m_publicName);
+            Assert.Equal("HSU_12", activator.m_publicName);
             Assert.True(activator.m_showItemComingOut);
             Assert.Equal(5000f, activator.m_itemComingOutAlign.localPosition.y);
         }
@@ -52,9 +52,9 @@ namespace Interference.Tests
 
         // The tag counts on the object's own layer, in the final state.
         [Theory]
-        [InlineData("plain", LG_LayerType.MainLayer, true, "HSU_12")]
-        [InlineData("[Activator_Teleporter][LightOffOnFinish]", LG_LayerType.SecondaryLayer, true, "HSU_12")]
-        [InlineData("[Activator_Teleporter][LightOffOnFinish]", LG_LayerType.MainLayer, false, "QTD_12")]
+        [InlineData("plain", LG_LayerType.MainLayer, true, "ADB_12")]
+        [InlineData("[Activator_Teleporter][LightOffOnFinish]", LG_LayerType.SecondaryLayer, true, "ADB_12")]
+        [InlineData("[Activator_Teleporter][LightOffOnFinish]", LG_LayerType.MainLayer, false, "HSU_12")]
         public void NothingElseChangesWithoutTheTag(string main, LG_LayerType layer, bool done, string name)
         {
             var (activator, reactor) = Play(main, layer, done);
